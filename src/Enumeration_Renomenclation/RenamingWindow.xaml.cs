@@ -378,10 +378,10 @@ namespace Enumeration_Renomenclation
                         bgwRenamer.ReportProgress(1, "File copied: " + tempFilename);
                     }
                 }
-                catch (IOException ex)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is ArgumentException || ex is NotSupportedException)
                 {
-                    // A percentage of 0 logs the failure without advancing the bar. Only
-                    // IOException is caught here.
+                    // A percentage of 0 logs the failure without advancing the bar, and the batch
+                    // goes on to the next file.
                     bgwRenamer.ReportProgress(0, "Error on File " + myarr[i].FolderFilenamePath +
                         Environment.NewLine +
                         ex.Message);
