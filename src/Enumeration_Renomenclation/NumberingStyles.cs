@@ -29,9 +29,8 @@ namespace Enumeration_Renomenclation
         public static string[] NumberingList(uint itemcount, int countingStyle)
         {
             string[] retList = new string[itemcount];
-            // Styles 1 and 3 pad with zeros, and styles 0 and 1 start at 1.
-            bool leadZero = (countingStyle == 3 || countingStyle == 1);
-            bool start1 = (countingStyle == 0 || countingStyle == 1);
+            bool leadZero = (countingStyle == (int)NumStyle.start0_LeadZero || countingStyle == (int)NumStyle.start1_LeadZero);
+            bool start1 = (countingStyle == (int)NumStyle.start1_noLead || countingStyle == (int)NumStyle.start1_LeadZero);
             int tempCount = 0;
             int maxLength;
 
