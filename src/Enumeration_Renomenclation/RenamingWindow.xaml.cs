@@ -170,7 +170,7 @@ namespace Enumeration_Renomenclation
         private void btnAddFiles_Click(object sender, RoutedEventArgs e)
         {
             bool? result = ofdGetFiles.ShowDialog();
-            if (result != null && (bool)result)
+            if (result == true)
             {
                 foreach (string item in ofdGetFiles.FileNames)
                 {
@@ -407,7 +407,7 @@ namespace Enumeration_Renomenclation
 
             //Add item to listbox
             if (e.UserState != null)
-                lvProgressUpdates.Items.Add((string)e.UserState);
+                lvProgressUpdates.Items.Add(e.UserState);
 
             // 100 is the end-of-batch signal: per-file reports use only 0 or 1. On this report
             // UserState is the output folder path, which Process.Start opens through the shell.
@@ -463,8 +463,7 @@ namespace Enumeration_Renomenclation
         /// <returns></returns>
         private string[] GetNumberingList(uint previewSize)
         {
-            string[] numlist = NumberingStyles.NumberingList(previewSize, this.cmbNumStyle.SelectedIndex);
-            return numlist;
+            return NumberingStyles.NumberingList(previewSize, this.cmbNumStyle.SelectedIndex);
         }
 
         /// <summary>
@@ -475,8 +474,7 @@ namespace Enumeration_Renomenclation
         {
             // The separator is the Tag string of the chosen ComboBoxItem in the XAML. Callers
             // check that SelectedIndex is not -1 first.
-            string s = ((ComboBoxItem)this.cmbSeparator.Items[this.cmbSeparator.SelectedIndex]).Tag.ToString();
-            return s;
+            return ((ComboBoxItem)this.cmbSeparator.Items[this.cmbSeparator.SelectedIndex]).Tag.ToString();
         }
 
         /// <summary>
