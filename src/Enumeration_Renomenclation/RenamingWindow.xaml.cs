@@ -341,10 +341,10 @@ namespace Enumeration_Renomenclation
         /// <param name="e"></param>
         private void bgwRenamer_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Works only on the copied arguments. myarr and numList both have MaxFiles entries
+            // Works only on the copied arguments. files and numList both have MaxFiles entries
             // because they were built from the same list count.
             WorkerArgument workarg = (WorkerArgument)e.Argument;
-            FileToRename[] myarr = workarg.Files;
+            FileToRename[] files = workarg.Files;
             int MaxFiles = workarg.MaxFiles;
             string[] numList = workarg.Numbering;
             string newBaseName = workarg.NewNameBase;
@@ -358,7 +358,7 @@ namespace Enumeration_Renomenclation
                 stbFilename.Append(newBaseName);
                 stbFilename.Append(selectedSeparator);
                 stbFilename.Append(numList[i]);
-                stbFilename.Append(myarr[i].FileExtension);
+                stbFilename.Append(files[i].FileExtension);
                 string tempFilename = stbFilename.ToString();
 
                 try
@@ -368,13 +368,13 @@ namespace Enumeration_Renomenclation
                     if (deleteOriginal)
                     {
                         //Move File
-                        File.Move(myarr[i].FolderFilenamePath, newFileFolder + tempFilename);
+                        File.Move(files[i].FolderFilenamePath, newFileFolder + tempFilename);
                         bgwRenamer.ReportProgress(1, "File renamed: " + tempFilename);
                     }
                     else
                     {
                         //Copy File
-                        File.Copy(myarr[i].FolderFilenamePath, newFileFolder + tempFilename, true);
+                        File.Copy(files[i].FolderFilenamePath, newFileFolder + tempFilename, true);
                         bgwRenamer.ReportProgress(1, "File copied: " + tempFilename);
                     }
                 }
@@ -382,7 +382,7 @@ namespace Enumeration_Renomenclation
                 {
                     // A percentage of 0 logs the failure without advancing the bar, and the batch
                     // goes on to the next file.
-                    bgwRenamer.ReportProgress(0, "Error on File " + myarr[i].FolderFilenamePath +
+                    bgwRenamer.ReportProgress(0, "Error on File " + files[i].FolderFilenamePath +
                         Environment.NewLine +
                         ex.Message);
                 }
